@@ -43,7 +43,7 @@ public void HideAll(){
 public void Incisors_Hide(){
 
 		// Hiding is left to each Animator's "isHidden" state, so the object stays active; Show
-		// only calls SetActive and does not reset "isHidden".
+		// activates the objects and resets "isHidden".
 		Incisors.GetComponent<Animator>().SetBool("isHidden",true);
 		Info_Incisors_TXT.GetComponent<Animator>().SetBool("isHidden",true);
 
@@ -54,6 +54,8 @@ public void Incisors_Show(){
 		// Label is activated before the model so both appear in the same frame.
 		Info_Incisors_TXT.SetActive(true);
 		Incisors.SetActive(true);
+		Incisors.GetComponent<Animator>().SetBool("isHidden",false);
+		Info_Incisors_TXT.GetComponent<Animator>().SetBool("isHidden",false);
 
 }
 
@@ -70,6 +72,8 @@ public void Molars_Show(){
 		
 		Info_Molars_TXT.SetActive(true);
 		Molars.SetActive(true);
+		Molars.GetComponent<Animator>().SetBool("isHidden",false);
+		Info_Molars_TXT.GetComponent<Animator>().SetBool("isHidden",false);
 		
 
 }
@@ -85,6 +89,8 @@ public void Tongue_Show(){
 		
 		Info_Tongue_TXT.SetActive(true);
 		Tongue.SetActive(true);
+		Tongue.GetComponent<Animator>().SetBool("isHidden",false);
+		Info_Tongue_TXT.GetComponent<Animator>().SetBool("isHidden",false);
 		
 
 }
@@ -101,6 +107,8 @@ public void Salivary_Glands_Show(){
 		
 		Info_Salivary_Glands_Mouth_TXT.SetActive(true);
 		Salivary_Glands.SetActive(true);
+		Salivary_Glands.GetComponent<Animator>().SetBool("isHidden",false);
+		Info_Salivary_Glands_Mouth_TXT.GetComponent<Animator>().SetBool("isHidden",false);
 		
 
 }

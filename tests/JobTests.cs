@@ -316,6 +316,7 @@ public class JobTests {
             Assert.True(Get<Animator>(part).GetBool("isHidden") && Get<Animator>(text).GetBool("isHidden"));
             Run("showHideMouthComponent " + part + "_Show");
             Assert.True(Active(part) && Active(text));
+            Assert.False(Get<Animator>(part).GetBool("isHidden") || Get<Animator>(text).GetBool("isHidden"));
         }
     }
 

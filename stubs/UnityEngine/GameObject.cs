@@ -71,6 +71,9 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
+
+        /// <summary>Nothing is drawn here, so a material holds nothing to release.</summary>
+        public static void Destroy(Material obj) { }
     }
 
     public class Transform : Component
