@@ -8,15 +8,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/jobs.md, each on a new scene of the example after its first frame, driven
-/// by the example's typed commands.
+/// One test for each thing the scripts do, each on a new scene of the example after its first
+/// frame, driven by the example's typed commands.
 /// </summary>
-public class JobTests {
+public class SceneTests {
 
     static readonly string[] InfoTexts = { "Info_Mouth_TXT", "Info_Incisors_TXT", "Info_Molars_TXT", "Info_Tongue_TXT", "Info_Salivary_Glands_Mouth_TXT" };
     const string Orbit = "ObjectsMediator selectCurrentTarget Target -60 60 -10 80 -5 5 -5 5 -5 5 3 20 10 30 20";
 
-    public JobTests() {
+    public SceneTests() {
         Scene.Build();
         Engine.Frame(Scene.FrameTime);
     }
