@@ -27,10 +27,10 @@ public class Fade : MonoBehaviour {
 
 			// The alpha is read before the material is swapped to grabber0; the instance it was read
 			// from is destroyed, as reading material below makes a new one.
-			float x = Mathf.Lerp (GetComponent<Renderer> ().material.color.a, 0f, Time.deltaTime * fadeLerpConstant);
+			float alpha = Mathf.Lerp (GetComponent<Renderer> ().material.color.a, 0f, Time.deltaTime * fadeLerpConstant);
 			Destroy (GetComponent<Renderer> ().material);
 			GetComponent<Renderer> ().material = grabber0;
-			GetComponent<Renderer> ().material.color = new Color (GetComponent<Renderer> ().material.color.r, GetComponent<Renderer> ().material.color.g, GetComponent<Renderer> ().material.color.b, x);
+			GetComponent<Renderer> ().material.color = new Color (GetComponent<Renderer> ().material.color.r, GetComponent<Renderer> ().material.color.g, GetComponent<Renderer> ().material.color.b, alpha);
 		}
 	}
 

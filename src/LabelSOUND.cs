@@ -21,7 +21,7 @@ public class LabelSOUND : MonoBehaviour {
 	/// <summary>
 	/// Fade on the body surface. Every label action calls gotoAlpha1 to fade it.
 	/// </summary>
-	private Fade manager;
+	private Fade bodyFade;
 
 
     
@@ -30,7 +30,7 @@ public class LabelSOUND : MonoBehaviour {
         Mouth = GameObject.Find("Mouth");
         Model = GameObject.Find("DigestiveSystem");
 
-        manager = GameObject.Find("Body_NoGenitals_Low").GetComponent<Fade>();
+        bodyFade = GameObject.Find("Body_NoGenitals_Low").GetComponent<Fade>();
 
         label_all_False();
 
@@ -73,7 +73,7 @@ public class LabelSOUND : MonoBehaviour {
 
             labelSOUND[labelArrayNO].SetActive(true);
 
-            manager.gotoAlpha1();
+            bodyFade.gotoAlpha1();
 
         }
 
@@ -149,7 +149,7 @@ public class LabelSOUND : MonoBehaviour {
 
 
             labelSOUND[0].GetComponent<AudioSource>().Play();
-            manager.gotoAlpha1();
+            bodyFade.gotoAlpha1();
 
         }
 
@@ -185,7 +185,7 @@ public class LabelSOUND : MonoBehaviour {
 
             labelSOUND[i].GetComponent<AudioSource>().Stop();
             labelSOUND[1].GetComponent<AudioSource>().Play();
-            manager.gotoAlpha1();
+            bodyFade.gotoAlpha1();
 
         }
     }
@@ -210,7 +210,7 @@ public class LabelSOUND : MonoBehaviour {
             
             labelSOUND[i].GetComponent<AudioSource>().Stop();
             labelSOUND[8].GetComponent<AudioSource>().Play();
-            manager.gotoAlpha1();
+            bodyFade.gotoAlpha1();
 
         }
     }
@@ -230,7 +230,7 @@ public class LabelSOUND : MonoBehaviour {
 
         mouthDetect = 1;
 
-        manager.gotoAlpha1();
+        bodyFade.gotoAlpha1();
 
         Model.GetComponent<Animation>().Play("Mouse_Open");
     }
