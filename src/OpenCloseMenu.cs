@@ -18,8 +18,8 @@ public class OpenCloseMenu : MonoBehaviour {
 	}
 
 	public void ToggleMenu(){
-		var isMenu = Menu.GetComponent<Animator> ().GetBool ("isHidden");
-		if (isMenu) {
+		var isHidden = Menu.GetComponent<Animator> ().GetBool ("isHidden");
+		if (isHidden) {
 			Menu.GetComponent<Animator> ().SetBool ("isHidden", false);
 		} else {
 			Menu.GetComponent<Animator> ().SetBool ("isHidden", true);

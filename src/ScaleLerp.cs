@@ -10,7 +10,7 @@ public class ScaleLerp : MonoBehaviour {
 	/// <summary>
 	/// Starts at 0, so parts shrink toward 0.7 until upLabel is called.
 	/// </summary>
-	int countPartName;
+	int scalePartName;
 
 
 	// Use this for initialization
@@ -22,7 +22,7 @@ public class ScaleLerp : MonoBehaviour {
 	void Update () {
 
 
-		if (countPartName == 1) {
+		if (scalePartName == 1) {
 			for(int i = 0; i < PartName.Length; i++)
 			{
 				// Lerp with a frame-scaled factor gives an ease-out: at 60 fps, 0.5 * 0.0167
@@ -33,7 +33,7 @@ public class ScaleLerp : MonoBehaviour {
 			}
 		}
 
-		if (countPartName == 0) {
+		if (scalePartName == 0) {
 			for(int i = 0; i < PartName.Length; i++)
 			{
 				PartName[i].transform.localScale = new Vector3( Mathf.Lerp(PartName[i].transform.localScale.x, 0.7f, 1f * Time.deltaTime),
@@ -49,13 +49,13 @@ public class ScaleLerp : MonoBehaviour {
 	/// </summary>
 	public void upLabel(){
 		
-		countPartName = 1;
+		scalePartName = 1;
 		
 	}
 	
 	public void downLabel(){
 		
-		countPartName = 0;
+		scalePartName = 0;
 		
 	}
 }
